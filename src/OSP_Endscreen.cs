@@ -28,13 +28,14 @@ namespace OSP_Endscreen
 
         private void HealthComponent_TakeDamage(On.RoR2.HealthComponent.orig_TakeDamage orig, HealthComponent self, DamageInfo damageInfo)
         {
+            float combinedHealth = self.combinedHealth;
             orig.Invoke(self, damageInfo);
             if (self.body && self.body.isPlayerControlled)
             {
                 // Runs after orig, so alive being still true means the hit was survived; a hit at
                 // or above full or current combined health that left the body alive counts as one
                 // protected one-shot. NonLethal hits are excluded because they never kill anyway.
-                if (!damageInfo.damageType.HasFlag(DamageType.NonLethal) && self.alive && (damageInfo.damage >= self.fullCombinedHealth || damageInfo.damage >= self.combinedHealth))
+                if (!damageInfo.damageType.HasFlag(DamageType.NonLethal) && self.alive && (damageInfo.damage >= self.fullCombinedHealth || damageInfo.damage >= combinedHealth))
                 {
                     StatSheet statSheet = PlayerStatsComponent.FindBodyStatSheet(self.body);
                     statSheet.PushStatValue(ourStatDef, 1.0);
